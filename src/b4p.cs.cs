@@ -71,6 +71,7 @@ namespace Dbasic
 		CEnhancedMenu __main_mnu;
 		CEnhancedMenu __main_mupdate;
 		CEnhancedMenu __main_mabout;
+		CEnhancedMenu __main_mhotkey;
 		CEnhancedMenu __main_mf2;
 		CEnhancedMenu __main_mexit;
 		object var__main_screenitem;
@@ -119,9 +120,10 @@ namespace Dbasic
 
 				tdRunning = System.Threading.Thread.CurrentThread;
 
-				// CodeBase is a URI. After GetDirectoryName it starts with "file:\", and Remove
-				// strips those 6 characters to leave a plain path.
-				b4pdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+				// CodeBase is a URI. After GetDirectoryName it starts with "file:\" on Windows, and
+				// Remove strips those 6 characters to leave a plain path. Under Mono it starts with
+				// "file:/", and Replace leaves the plain path after "file:".
+				b4pdir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:/", "/");
 
 				cPPC = "true";
 
@@ -1720,6 +1722,14 @@ __main_mabout.Checked = bool.Parse((false).ToString(cul));
 __main_mabout.AddToObject("__main_mnu");
 __main_mabout.AddEvents();
 htControls.Add(__main_mabout.name,__main_mabout);
+__main_mhotkey = new CEnhancedMenu(this);
+__main_mhotkey.name = "__main_mhotkey"; 
+__main_mhotkey.Text = ("快捷键"); 
+__main_mhotkey.Enabled = bool.Parse((true).ToString(cul)); 
+__main_mhotkey.Checked = bool.Parse((false).ToString(cul)); 
+__main_mhotkey.AddToObject("__main_mnu");
+__main_mhotkey.AddEvents();
+htControls.Add(__main_mhotkey.name,__main_mhotkey);
 __main_mf2 = new CEnhancedMenu(this);
 __main_mf2.name = "__main_mf2"; 
 __main_mf2.Text = ("-"); 
