@@ -85,7 +85,7 @@ namespace Dbasic.EnhancedControls
 	public class CEnhancedObject
 	{
 		// The b4p event names and the .NET events that raise them.
-		static readonly string[,] events = { { "show", "Shown" }, { "mousedown", "MouseDown" },
+		static readonly Hashtable events = new Hashtable { { "show", "Shown" }, { "mousedown", "MouseDown" },
 			{ "buttondown", "MouseDown" }, { "click", "Click" }, { "tick", "Tick" } };
 
 		b4p b4p;
@@ -103,27 +103,21 @@ namespace Dbasic.EnhancedControls
 		/// </summary>
 		public void AddEvents(object control, string name)
 		{
-			for(int i = 0; i < events.GetLength(0); i++)
+			foreach(string eventName in events.Keys)
 			{
-				if(b4p.htSubs.Contains(name + "_" + events[i, 0]))
+				if(b4p.htSubs.Contains(name + "_" + eventName))
 				{
-					AddRunTimeEvent(control, name, events[i, 0], name + "_" + events[i, 0]);
+					AddRunTimeEvent(control, name, eventName, name + "_" + eventName);
 				}
 			}
 		}
 
 		public void AddRunTimeEvent(object control, string name, string eventName, string subName)
 		{
-			for(int i = 0; i < events.GetLength(0); i++)
-			{
-				if(events[i, 0] == eventName)
-				{
-					EventInfo info = control.GetType().GetEvent(events[i, 1]);
-					info.AddEventHandler(control, Delegate.CreateDelegate(info.EventHandlerType,
-						new CEvent((Delegate)b4p.htSubs[subName]), typeof(CEvent).GetMethod("Raise")));
-					htShemotAzamim[name] = control;
-				}
-			}
+			EventInfo info = control.GetType().GetEvent((string)events[eventName]);
+			info.AddEventHandler(control, Delegate.CreateDelegate(info.EventHandlerType,
+				new CEvent((Delegate)b4p.htSubs[subName]), typeof(CEvent).GetMethod("Raise")));
+			htShemotAzamim[name] = control;
 		}
 
 		class CEvent
