@@ -143,9 +143,9 @@ namespace Dbasic
 				initialize();
 				_globals();
 				__main_app_start();
-				// Application.Run only starts when __main_app_start has shown a form. Otherwise
-				// the program ends here.
-				if(shownForm != null)
+				// Application.Run only starts when __main_app_start has shown a form and no error
+				// box was answered No. Otherwise the program ends here.
+				if(shownForm != null & !quitFlag)
 				{
 					System.Windows.Forms.Application.Run(shownForm);
 				}
@@ -1303,9 +1303,10 @@ namespace Dbasic
                 var__main_vc = (var__main_minstation * ((var__main_n == null) ? 0d : double.Parse((var__main_n == "") ? "0" : var__main_n, cul))).ToString(cul);
                 var__main_vd = ((string[])var__main_maxs)[1] ?? "";
                 var__main_v9 = (((var__main_vg == "") ? 0d : double.Parse(var__main_vg, cul)) + ((var__main_vh == "") ? 0d : double.Parse(var__main_vh, cul)) + ((var__main_vc == "") ? 0d : double.Parse(var__main_vc, cul)) + ((var__main_vd == "") ? 0d : double.Parse(var__main_vd, cul))).ToString(cul);
-                // OpenOrCreate with ReadWrite means a price file missing at this point is created
-                // empty rather than raising an error. __main_app_start checks for it at launch.
-                this.htStreams.Add("_main_c1",new CStreamRandom(Path.Combine(b4pdir,"ShMetro.price"), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
+                // OpenOrCreate means a price file missing at this point is created empty rather
+                // than raising an error. __main_app_start checks for it at launch. The file is
+                // only read, so it opens read-only and a folder the user cannot write to works.
+                this.htStreams.Add("_main_c1",new CStreamRandom(Path.Combine(b4pdir,"ShMetro.price"), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read));
                 // The offset is passed as a long from the summed double. The trailing argument 1
                 // is the length handed to GetString at that offset.
                 var__main_ve = this.Other.GetString(((FileStream)htStreams["_main_c1"]), (long)((var__main_v9 == "") ? 0d : double.Parse(var__main_v9, cul)), 1);

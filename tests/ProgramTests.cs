@@ -100,9 +100,10 @@ namespace Dbasic.Tests
 			return Enumerable.Range(1, 5).Select(i => Text("__main_imgbt" + i)).ToArray();
 		}
 
+		// Fails, and does not wait on, a click whose sub leaves a box open.
 		public void Click(string name)
 		{
-			Get(() => { ((CEnhancedImageButton)this[name]).PerformClick(); return 0; });
+			Assert.True(Form.BeginInvoke((Action)(() => ((CEnhancedImageButton)this[name]).PerformClick())).AsyncWaitHandle.WaitOne(10000), name + " left a box open");
 		}
 
 		// Menu items run on the UI thread without waiting: their subs may open a modal box.
@@ -130,10 +131,16 @@ namespace Dbasic.Tests
 			return Text("__main_labresult");
 		}
 
-		// Ends the program through its exit menu, else by closing its forms.
+		// Ends the program through No in an error box left open or its exit menu, else by
+		// closing its forms.
 		public void Dispose()
 		{
-			if(Form != null && Thread.IsAlive)
+			Form error = Box("Basic4ppc", 0);
+			if(error != null)
+			{
+				Answer(error, DialogResult.No);
+			}
+			else if(Form != null && Thread.IsAlive)
 			{
 				Menu("__main_mexit");
 			}
@@ -326,12 +333,16 @@ namespace Dbasic.Tests
 			}
 		}
 
+		// readOnly: another reader lets others only read the price file, as a folder the user
+		// cannot write to does.
 		[Theory]
-		[InlineData(0, 0, 3, 4)]
-		[InlineData(3, 4, 0, 0)]
-		public void FareIsReadFromTheSameCellBothWays(int startLine, int startStation, int destLine, int destStation)
+		[InlineData(0, 0, 3, 4, false)]
+		[InlineData(3, 4, 0, 0, false)]
+		[InlineData(0, 0, 3, 4, true)]
+		public void FareIsReadFromTheSameCellBothWays(int startLine, int startStation, int destLine, int destStation, bool readOnly)
 		{
 			using(Program program = new Program())
+			using(readOnly ? new FileStream(Path.Combine(Program.Folder, "ShMetro.price"), FileMode.Open, FileAccess.Read, FileShare.Read) : null)
 			{
 				Assert.Contains("\r\n票价 " + Fare(0, 0, 3, 4) + " 元\r\n", program.Route(startLine, startStation, destLine, destStation));
 			}
@@ -366,6 +377,15 @@ namespace Dbasic.Tests
 			string message = BoxWithout("ShMetro.station", "Basic4ppc", DialogResult.No, out window);
 			Assert.Contains("__main_initinterchange", message);
 			Assert.Contains("Continue?", message);
+			// Before the window shows: another program holds the data file.
+			using(new FileStream(Path.Combine(Program.Folder, "ShMetro.data"), FileMode.Open, FileAccess.Read, FileShare.None))
+			using(Program program = new Program(false))
+			{
+				Form box = Program.Box("Basic4ppc");
+				Assert.Contains("sub __main_init.", Program.Message(box));
+				Program.Answer(box, DialogResult.No);
+				Assert.True(program.Thread.Join(10000));
+			}
 		}
 	}
 }
