@@ -805,7 +805,7 @@ namespace Dbasic
 			{
 				__main_downb.Visible = bool.Parse("true".ToLower(cul));
 
-				if(((double.Parse((var__main_screenindex == "") ? "0" : var__main_screenindex, cul))) < ((6).ToString(cul) == "" ? 0d : double.Parse(6.ToString(cul), cul)))
+				if(((double.Parse((var__main_screenindex == "") ? "0" : var__main_screenindex, cul))) < (6d))
 				{
 					__main_upb.Visible = bool.Parse("false".ToLower(cul));
 					var__main_screenindex = (0).ToString(cul);
