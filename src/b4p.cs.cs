@@ -417,34 +417,28 @@ namespace Dbasic
 
 		private string __main_init()
 		{
-			string var__main_sc = "";
 			string var__main_line = "";
-			string var__main_str = "";
-			string var__main_len = "";
 			try
 			{
 				this.htStreams.Add("_main_c1",new CStreamReader(Path.Combine(b4pdir,"ShMetro.data"), System.Text.Encoding.ASCII));
 				string temp1 = ((StreamReader)htStreams["_main_c1"]).ReadLine();
-				var__main_str = temp1;
-				this.var__main_versioninfo = ((temp1) == null ? "@eof@" : var__main_str); 
+				this.var__main_versioninfo = ((temp1) == null ? "@eof@" : temp1); 
 
 				var__main_linercount = (0).ToString(cul);
 				string temp2 = ((StreamReader)htStreams["_main_c1"]).ReadLine();
-				var__main_line = temp2;
-				var__main_len = ((temp2) == null ? "@eof@" : var__main_line); 
+				var__main_line = ((temp2) == null ? "@eof@" : temp2); 
 
 				// Because this is a do-while, the line read just before the loop is always stored,
 				// even at end of file. In that case linercount becomes 1 and the stored name is
 				// "@eof@".
 				do
 				{
-					((string[])var__main_liner)[int.Parse((var__main_linercount == "") ? "0" : var__main_linercount,cul)] = var__main_len;
+					((string[])var__main_liner)[int.Parse((var__main_linercount == "") ? "0" : var__main_linercount,cul)] = var__main_line;
 					var__main_linercount = ((((var__main_linercount == "") ? 0d : double.Parse(var__main_linercount, cul)) + (1d)).ToString(cul));
 					string temp3 = ((StreamReader)htStreams["_main_c1"]).ReadLine();
-					var__main_sc = temp3;
-					var__main_len = ((temp3) == null ? "@eof@" : var__main_sc); 
+					var__main_line = ((temp3) == null ? "@eof@" : temp3); 
 				
-				}while(!LCompareEqual(var__main_len, "@eof@"));
+				}while(!LCompareEqual(var__main_line, "@eof@"));
 
 				if( this.htStreams.Contains("_main_c1"))
 				{
@@ -833,12 +827,11 @@ namespace Dbasic
 		/// </summary>
 		private string __main_initinterchange()
 		{
-			string var__main_len = "";
+			string var__main_text = "";
 			string var__main_count = "";
 			string var__main_station = "";
-			string var__main_v = "";
+			string var__main_offset = "";
 			string var__main_i = "";
-			string var__main_sc = "";
 			try
 			{
 				// The line counter starts at −1. The first numeric line in the station file moves
@@ -846,15 +839,14 @@ namespace Dbasic
 				var__main_i = (-1d).ToString(cul);
 				this.htStreams.Add("_main_c1",new CStreamReader(Path.Combine(b4pdir,"ShMetro.station"), System.Text.Encoding.ASCII));
 				string temp1 = ((StreamReader)htStreams["_main_c1"]).ReadLine();
-				var__main_sc = temp1;
-				var__main_len = ((temp1) == null ? "@eof@" : var__main_sc); 
+				var__main_text = ((temp1) == null ? "@eof@" : temp1); 
 
 				do
 				{
 					// In the station file, a numeric line marks the start of the next line's block
 					// and any other line is a station name. Before moving on, the finished block's
 					// count is added to allcount.
-					if(this.Other.IsNumber(var__main_len) == "true")
+					if(this.Other.IsNumber(var__main_text) == "true")
 					{
 						if(((var__main_i == "") ? 0d : double.Parse(var__main_i, cul)) >= 0d)
 						{
@@ -871,15 +863,14 @@ namespace Dbasic
 						// −1.
 						var__main_count = ((string[])var__main_staiercount)[(int)((var__main_i == "") ? 0d : double.Parse(var__main_i, cul))];
 						((string[,])var__main_staier)[(int)((var__main_i == "") ? 0d : double.Parse(var__main_i, cul)), 
-							(int)((var__main_count == null) ? 0d : double.Parse((var__main_count == "") ? "0" : var__main_count, cul))] = var__main_len;
+							(int)((var__main_count == null) ? 0d : double.Parse((var__main_count == "") ? "0" : var__main_count, cul))] = var__main_text;
 						((string[])var__main_staiercount)[(int)((var__main_i == "") ? 0d : double.Parse(var__main_i, cul))] = ((((var__main_count == null) ? 0d : double.Parse((var__main_count == "") ? "0" : var__main_count, cul))) + (1d)).ToString(cul);
 					}
 
 					string temp2 = ((StreamReader)htStreams["_main_c1"]).ReadLine();
-					var__main_sc = temp2;
-					var__main_len = ((temp2) == null ? "@eof@" : var__main_sc); 
+					var__main_text = ((temp2) == null ? "@eof@" : temp2); 
 				
-				}while(!LCompareEqual(var__main_len, "@eof@"));
+				}while(!LCompareEqual(var__main_text, "@eof@"));
 
 				// The last block has no numeric line after it, so its count is added to allcount
 				// here.
@@ -899,8 +890,7 @@ namespace Dbasic
 				// 5-character connector keys.
 				this.htStreams.Add("_main_c1",new CStreamReader(Path.Combine(b4pdir,"ShMetro.connect"), System.Text.Encoding.ASCII));
 				string temp3 = ((StreamReader)htStreams["_main_c1"]).ReadLine();
-				var__main_v = temp3;
-				var__main_connector = (((temp3) == null ? "@eof@" : var__main_v)); 
+				var__main_connector = (((temp3) == null ? "@eof@" : temp3)); 
 				if( this.htStreams.Contains("_main_c1"))
 				{
 					((IStream)this.htStreams["_main_c1"]).Close();
@@ -927,11 +917,11 @@ namespace Dbasic
 						// character offset divided by 5 gives the connector index. Example: a
 						// match at offset 10 gives connector 2. An empty or null name matches at
 						// offset 0.
-						var__main_v = var__main_connector.IndexOf((var__main_station == null) ? "" : var__main_station, 0).ToString(cul);
+						var__main_offset = var__main_connector.IndexOf((var__main_station == null) ? "" : var__main_station, 0).ToString(cul);
 
-						if(!LCompareEqual(var__main_v, (-1d).ToString(cul)))
+						if(!LCompareEqual(var__main_offset, (-1d).ToString(cul)))
 						{
-							((string[,])var__main_connectorliner)[(int)(((var__main_v == "") ? 0d : double.Parse(var__main_v, cul)) / 5d), (int)var__main_f] 
+							((string[,])var__main_connectorliner)[(int)(((var__main_offset == "") ? 0d : double.Parse(var__main_offset, cul)) / 5d), (int)var__main_f] 
 								= (var__main_k + (1d)).ToString(cul);
 						}
 					}
