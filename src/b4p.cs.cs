@@ -1215,14 +1215,14 @@ namespace Dbasic
 			string var__main_temp = "";
 			string var__main_n = "";
 			string var__main_m = "";
-			string var__main_vs = "";
-			string var__main_v9 = "";
-			string var__main_vc = "";
-			string var__main_vd = "";
-			string var__main_ve = "";
-			string var__main_vg = "";
-			string var__main_vh = "";
-			string var__main_vk = "";
+			string var__main_lowline = "";
+			string var__main_offset = "";
+			string var__main_rowoffset = "";
+			string var__main_column = "";
+			string var__main_fare = "";
+			string var__main_lineoffset = "";
+			string var__main_blockoffset = "";
+			string var__main_remaining = "";
 			try
 			{
 				string var__main_stat0 = ((string[])var__main_stat)[0];
@@ -1245,61 +1245,63 @@ namespace Dbasic
 					((string[])var__main_mins)[1] = (((string[])this.var__main_dest)[1]) ?? "";
 				}
 
-				// vk starts as the total number of stations (allcount, summed in
+				// remaining starts as the total number of stations (allcount, summed in
 				// __main_initinterchange). Each earlier line then removes its own stations from
 				// it. If the station data has not finished loading, allcount is still empty and
 				// counts as 0, so every offset built from it is wrong.
-				var__main_vk = (var__main_allcount);
-				var__main_vg = (0.ToString(cul));
-				var__main_vh = (0.ToString(cul));
+				var__main_remaining = (var__main_allcount);
+				var__main_lineoffset = (0.ToString(cul));
+				var__main_blockoffset = (0.ToString(cul));
 				var__main_temp = ((string[])var__main_mins)[0];
 				double var__main_end1 = ((var__main_temp == null) ? 0d : double.Parse((var__main_temp == "") ? "0" : var__main_temp, cul)) - (1d);
 
-                // vg skips whole blocks for every line before the lower line. Each line j adds
-                // count[j] × (stations not yet skipped). Example: counts 10, 12, 8 and allcount
-                // 30. With the lower line at index 1, vg = 10×30 = 300 and vk becomes 20.
+                // lineoffset skips whole blocks for every line before the lower line. Each line j
+                // adds count[j] × (stations not yet skipped). Example: counts 10, 12, 8 and
+                // allcount 30. With the lower line at index 1, lineoffset = 10×30 = 300 and
+                // remaining becomes 20.
                 for (double var__main_j = 0d; var__main_j <= var__main_end1; var__main_j++)
                 {
                     var__main_n = ((string[])var__main_staiercount)[(int)var__main_j];
-                    var__main_vg = (((var__main_vg == "") ? 0d : double.Parse(var__main_vg, cul)) + ((var__main_n == null) ? 0d : double.Parse((var__main_n == "") ? "0" : var__main_n, cul)) * ((var__main_vk == "") ? 0d : double.Parse(var__main_vk, cul))).ToString(cul);
-                    var__main_vk = (((var__main_vk == "") ? 0d : double.Parse(var__main_vk, cul)) - ((var__main_n == null) ? 0d : double.Parse((var__main_n == "") ? "0" : var__main_n, cul))).ToString(cul);
+                    var__main_lineoffset = (((var__main_lineoffset == "") ? 0d : double.Parse(var__main_lineoffset, cul)) + ((var__main_n == null) ? 0d : double.Parse((var__main_n == "") ? "0" : var__main_n, cul)) * ((var__main_remaining == "") ? 0d : double.Parse(var__main_remaining, cul))).ToString(cul);
+                    var__main_remaining = (((var__main_remaining == "") ? 0d : double.Parse(var__main_remaining, cul)) - ((var__main_n == null) ? 0d : double.Parse((var__main_n == "") ? "0" : var__main_n, cul))).ToString(cul);
                 }
 
-                var__main_vs = ((string[])var__main_mins)[0] ?? "";
+                var__main_lowline = ((string[])var__main_mins)[0] ?? "";
                 var__main_temp = ((string[])var__main_maxs)[0];
                 double var__main_end2 = ((var__main_temp == null) ? 0d : double.Parse((var__main_temp == "") ? "0" : var__main_temp, cul)) - (1d);
                 var__main_temp = ((string[])var__main_mins)[0];
                 int var__main_minline = (int)((var__main_temp == null) ? 0d : double.Parse((var__main_temp == "") ? "0" : var__main_temp, cul));
 
-                // vh adds count[minline] × count[j] for each line j from the lower line up to, but
-                // not including, the higher line. With the same counts, lower line 1 and higher
-                // line 2, vh = 12×12 = 144. When both lines are equal the loop does not run and vh
-                // stays 0.
-                for (double var__main_j = double.Parse(var__main_vs, cul); var__main_j <= var__main_end2; var__main_j++)
+                // blockoffset adds count[minline] × count[j] for each line j from the lower line up
+                // to, but not including, the higher line. With the same counts, lower line 1 and
+                // higher line 2, blockoffset = 12×12 = 144. When both lines are equal the loop does
+                // not run and blockoffset stays 0.
+                for (double var__main_j = double.Parse(var__main_lowline, cul); var__main_j <= var__main_end2; var__main_j++)
                 {
                     var__main_n = ((string[])var__main_staiercount)[var__main_minline];
                     var__main_m = ((string[])var__main_staiercount)[(int)var__main_j];
-                    var__main_vh = (((var__main_vh == "") ? 0d : double.Parse(var__main_vh, cul)) + ((var__main_n == null) ? 0d : double.Parse((var__main_n == "") ? "0" : var__main_n, cul)) * ((var__main_m == null) ? 0d : double.Parse((var__main_m == "") ? "0" : var__main_m, cul))).ToString(cul);
+                    var__main_blockoffset = (((var__main_blockoffset == "") ? 0d : double.Parse(var__main_blockoffset, cul)) + ((var__main_n == null) ? 0d : double.Parse((var__main_n == "") ? "0" : var__main_n, cul)) * ((var__main_m == null) ? 0d : double.Parse((var__main_m == "") ? "0" : var__main_m, cul))).ToString(cul);
                 }
 
                 var__main_temp = ((string[])var__main_mins)[1];
                 double var__main_minstation = (var__main_temp == null) ? 0d : double.Parse((var__main_temp == "") ? "0" : var__main_temp, cul);
                 var__main_temp = ((string[])var__main_maxs)[0];
                 var__main_n = ((string[])var__main_staiercount)[(int)((var__main_temp == null) ? 0d : double.Parse((var__main_temp == "") ? "0" : var__main_temp, cul))];
-                // vc moves to the row of the lower station: its station index × the number of
-                // stations on the higher line. vd then picks the column, which is the station
-                // index on the higher line. Example: lower station 3, higher station 4, higher
-                // line of 8 stations. Then vc = 24, and the offset is 300 + 144 + 24 + 4 = 472.
-                var__main_vc = (var__main_minstation * ((var__main_n == null) ? 0d : double.Parse((var__main_n == "") ? "0" : var__main_n, cul))).ToString(cul);
-                var__main_vd = ((string[])var__main_maxs)[1] ?? "";
-                var__main_v9 = (((var__main_vg == "") ? 0d : double.Parse(var__main_vg, cul)) + ((var__main_vh == "") ? 0d : double.Parse(var__main_vh, cul)) + ((var__main_vc == "") ? 0d : double.Parse(var__main_vc, cul)) + ((var__main_vd == "") ? 0d : double.Parse(var__main_vd, cul))).ToString(cul);
+                // rowoffset moves to the row of the lower station: its station index × the number
+                // of stations on the higher line. column then picks the column, which is the
+                // station index on the higher line. Example: lower station 3, higher station 4,
+                // higher line of 8 stations. Then rowoffset = 24, and the offset is
+                // 300 + 144 + 24 + 4 = 472.
+                var__main_rowoffset = (var__main_minstation * ((var__main_n == null) ? 0d : double.Parse((var__main_n == "") ? "0" : var__main_n, cul))).ToString(cul);
+                var__main_column = ((string[])var__main_maxs)[1] ?? "";
+                var__main_offset = (((var__main_lineoffset == "") ? 0d : double.Parse(var__main_lineoffset, cul)) + ((var__main_blockoffset == "") ? 0d : double.Parse(var__main_blockoffset, cul)) + ((var__main_rowoffset == "") ? 0d : double.Parse(var__main_rowoffset, cul)) + ((var__main_column == "") ? 0d : double.Parse(var__main_column, cul))).ToString(cul);
                 // OpenOrCreate means a price file missing at this point is created empty rather
                 // than raising an error. __main_app_start checks for it at launch. The file is
                 // only read, so it opens read-only and a folder the user cannot write to works.
                 this.htStreams.Add("_main_c1",new CStreamRandom(Path.Combine(b4pdir,"ShMetro.price"), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read));
                 // The offset is passed as a long from the summed double. The trailing argument 1
                 // is the length handed to GetString at that offset.
-                var__main_ve = this.Other.GetString(((FileStream)htStreams["_main_c1"]), (long)((var__main_v9 == "") ? 0d : double.Parse(var__main_v9, cul)), 1);
+                var__main_fare = this.Other.GetString(((FileStream)htStreams["_main_c1"]), (long)((var__main_offset == "") ? 0d : double.Parse(var__main_offset, cul)), 1);
 
 				if( this.htStreams.Contains("_main_c1"))
 				{
@@ -1309,7 +1311,7 @@ namespace Dbasic
 
 				}
 
-                return var__main_ve;
+                return var__main_fare;
 			}
 			catch(Exception ex)
 			{
