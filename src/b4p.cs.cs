@@ -1327,10 +1327,10 @@ namespace Dbasic
 		/// </summary>
 		private string __main_interchange()
 		{
-			string[] var__main_vf;
-			string var__main_va = "";
-			string var__main_v0 = "";
-			string var__main_ri = "";
+			string[] var__main_parts;
+			string var__main_text = "";
+			string var__main_minutes = "";
+			string var__main_stops = "";
 			string var__main_temp = "";
 			string var__main_p0 = "";
 			string var__main_p1 = "";
@@ -1349,39 +1349,39 @@ namespace Dbasic
 				double var__main_dline = (var__main_d0 == null) ? 0d : double.Parse((var__main_d0 == "") ? "0" : var__main_d0, cul);
 				double var__main_dstation = (var__main_d1 == null) ? 0d : double.Parse((var__main_d1 == "") ? "0" : var__main_d1, cul);
 
-				var__main_vf = new string[6];
+				var__main_parts = new string[6];
 				var__main_temp = ((string[,])this.var__main_staier)[(int)var__main_sline, (int)var__main_sstation];
-				var__main_vf[0] = (var__main_temp == null) ? "" : var__main_temp;
-				var__main_vf[1] = "→";
+				var__main_parts[0] = (var__main_temp == null) ? "" : var__main_temp;
+				var__main_parts[1] = "→";
 				var__main_temp = ((string[,])this.var__main_staier)[(int)var__main_dline, (int)var__main_dstation];
-				var__main_vf[2] = (var__main_temp == null) ? "" : var__main_temp;
-				var__main_vf[3] = "\r\n票价 ";
-				var__main_vf[4] = this.__main_price();
-				var__main_vf[5] = " 元";
-				var__main_va = (var__main_vf[0] + var__main_vf[1] + var__main_vf[2] + var__main_vf[3] + var__main_vf[4] + var__main_vf[5]);
-				var__main_vf = new String[5];
-				var__main_vf[0] = (var__main_va);
-				var__main_vf[1] = "\r\n从";
+				var__main_parts[2] = (var__main_temp == null) ? "" : var__main_temp;
+				var__main_parts[3] = "\r\n票价 ";
+				var__main_parts[4] = this.__main_price();
+				var__main_parts[5] = " 元";
+				var__main_text = (var__main_parts[0] + var__main_parts[1] + var__main_parts[2] + var__main_parts[3] + var__main_parts[4] + var__main_parts[5]);
+				var__main_parts = new String[5];
+				var__main_parts[0] = (var__main_text);
+				var__main_parts[1] = "\r\n从";
 				var__main_temp = ((string[])this.var__main_liner)[(int)var__main_sline];
-				var__main_vf[2] = (var__main_temp == null) ? "" : var__main_temp;
+				var__main_parts[2] = (var__main_temp == null) ? "" : var__main_temp;
 				var__main_temp = ((string[,])this.var__main_staier)[(int)var__main_sline, (int)var__main_sstation];
-				var__main_vf[3] = (var__main_temp == null) ? "" : var__main_temp;
-				var__main_vf[4] = "上车， 到";
-				var__main_va = (var__main_vf[0] + var__main_vf[1] + var__main_vf[2] + var__main_vf[3] + var__main_vf[4]);
+				var__main_parts[3] = (var__main_temp == null) ? "" : var__main_temp;
+				var__main_parts[4] = "上车， 到";
+				var__main_text = (var__main_parts[0] + var__main_parts[1] + var__main_parts[2] + var__main_parts[3] + var__main_parts[4]);
 
 				// Same line: the stop count is the difference between the station indices. For the
-				// line with index "3", ri is left empty, so the count shows blank and the time is
-				// taken from 0 stops.
+				// line with index "3", stops is left empty, so the count shows blank and the time
+				// is taken from 0 stops.
 				if(CompareEqual((var__main_s0 == null) ? "" : var__main_s0, (var__main_d0 == null) ? "" : var__main_d0))
 				{
 					if(!LCompareEqual((var__main_s0 == null) ? "" : var__main_s0, "3"))
 					{
-						var__main_ri = Math.Abs(var__main_sstation - var__main_dstation).ToString(cul);
+						var__main_stops = Math.Abs(var__main_sstation - var__main_dstation).ToString(cul);
 					}
 				}
 				else
 				{
-					var__main_ri = __main_search((var__main_s0 == null) ? "" : var__main_s0, (var__main_d0 == null) ? "" : var__main_d0);
+					var__main_stops = __main_search((var__main_s0 == null) ? "" : var__main_s0, (var__main_d0 == null) ? "" : var__main_d0);
 					((string[,])var__main_path)[(int)(((var__main_depth == "") ? 0d : double.Parse(var__main_depth, cul)) + (1d)), 0] = (var__main_d0 == null) ? "" : var__main_d0;
 					double var__main_lastdepth = (var__main_depth == "") ? 0d : double.Parse(var__main_depth, cul);
 
@@ -1396,76 +1396,76 @@ namespace Dbasic
 							(int)((var__main_p1 == null) ? 0d : double.Parse((var__main_p1 == "") ? "0" : var__main_p1, cul))];
 						var__main_line = ((string[])this.var__main_liner)[(int)((var__main_pn == null) ? 0d : double.Parse((var__main_pn == "") ? "0" : var__main_pn, cul))];
 
-						var__main_vf = new String[8];
-						var__main_vf[0] = (var__main_va);
-						var__main_vf[1] = (var__main_station == null) ? "" : var__main_station;
-						var__main_vf[2] = "下车，换乘";
-						var__main_vf[3] = (var__main_line == null) ? "" : var__main_line;
-						var__main_vf[4] = "\r\n从";
-						var__main_vf[5] = (var__main_line == null) ? "" : var__main_line;
-						var__main_vf[6] = (var__main_station == null) ? "" : var__main_station;
-						var__main_vf[7] = "上车， 到";
-						var__main_va = (var__main_vf[0] + var__main_vf[1] + var__main_vf[2] + var__main_vf[3] + 
-							var__main_vf[4] + var__main_vf[5] + var__main_vf[6] + var__main_vf[7]);
+						var__main_parts = new String[8];
+						var__main_parts[0] = (var__main_text);
+						var__main_parts[1] = (var__main_station == null) ? "" : var__main_station;
+						var__main_parts[2] = "下车，换乘";
+						var__main_parts[3] = (var__main_line == null) ? "" : var__main_line;
+						var__main_parts[4] = "\r\n从";
+						var__main_parts[5] = (var__main_line == null) ? "" : var__main_line;
+						var__main_parts[6] = (var__main_station == null) ? "" : var__main_station;
+						var__main_parts[7] = "上车， 到";
+						var__main_text = (var__main_parts[0] + var__main_parts[1] + var__main_parts[2] + var__main_parts[3] + 
+							var__main_parts[4] + var__main_parts[5] + var__main_parts[6] + var__main_parts[7]);
 					}
 
 				}
 
-				var__main_vf = new string[5];
-				var__main_vf[0] = (var__main_va);
+				var__main_parts = new string[5];
+				var__main_parts[0] = (var__main_text);
 				var__main_temp = ((string[,])this.var__main_staier)[(int)var__main_dline, (int)var__main_dstation];
-				var__main_vf[1] = (var__main_temp == null) ? "" : var__main_temp;
-				var__main_vf[2] = "下车\r\n总共 ";
-				var__main_vf[3] = (var__main_ri);
-				var__main_vf[4] = " 站， 约";
-				var__main_va = (var__main_vf[0] + var__main_vf[1] + var__main_vf[2] + var__main_vf[3] + var__main_vf[4]);
+				var__main_parts[1] = (var__main_temp == null) ? "" : var__main_temp;
+				var__main_parts[2] = "下车\r\n总共 ";
+				var__main_parts[3] = (var__main_stops);
+				var__main_parts[4] = " 站， 约";
+				var__main_text = (var__main_parts[0] + var__main_parts[1] + var__main_parts[2] + var__main_parts[3] + var__main_parts[4]);
 				// The time estimate is 2.75 minutes per stop, rounded up into fixed bands.
 				// Example: 4 stops gives 11 minutes, which falls in the "< 15" band and shows 15
 				// minutes.
-				var__main_v0 = (((double.Parse(var__main_ri == "" ? "0" : var__main_ri, cul)) * (2.75d)).ToString(cul));
+				var__main_minutes = (((double.Parse(var__main_stops == "" ? "0" : var__main_stops, cul)) * (2.75d)).ToString(cul));
 
-				if((double.Parse(var__main_v0 == "" ? "0" : var__main_v0, cul)) < (5d))
+				if((double.Parse(var__main_minutes == "" ? "0" : var__main_minutes, cul)) < (5d))
 				{
-					var__main_va = (var__main_va + " 5 分钟");
+					var__main_text = (var__main_text + " 5 分钟");
 				}
-				else if((double.Parse(var__main_v0 == "" ? "0" : var__main_v0, cul)) < (10d))
+				else if((double.Parse(var__main_minutes == "" ? "0" : var__main_minutes, cul)) < (10d))
 				{
-					var__main_va = (var__main_va + " 10 分钟");
+					var__main_text = (var__main_text + " 10 分钟");
 				}
-				else if((double.Parse(var__main_v0 == "" ? "0" : var__main_v0, cul)) < (15d))
+				else if((double.Parse(var__main_minutes == "" ? "0" : var__main_minutes, cul)) < (15d))
 				{
-					var__main_va = (var__main_va + " 15 分钟");
+					var__main_text = (var__main_text + " 15 分钟");
 				}
-				else if((double.Parse(var__main_v0 == "" ? "0" : var__main_v0, cul)) < (30d))
+				else if((double.Parse(var__main_minutes == "" ? "0" : var__main_minutes, cul)) < (30d))
 				{
-					var__main_va = (var__main_va + " 30 分钟");
+					var__main_text = (var__main_text + " 30 分钟");
 				}
-				else if((double.Parse(var__main_v0 == "" ? "0" : var__main_v0, cul)) < (45d))
+				else if((double.Parse(var__main_minutes == "" ? "0" : var__main_minutes, cul)) < (45d))
 				{
-					var__main_va = (var__main_va + " 45 分钟");
+					var__main_text = (var__main_text + " 45 分钟");
 				}
-				else if((double.Parse(var__main_v0 == "" ? "0" : var__main_v0, cul)) < (65d))
+				else if((double.Parse(var__main_minutes == "" ? "0" : var__main_minutes, cul)) < (65d))
 				{
-					var__main_va = (var__main_va + " 1 小时");
+					var__main_text = (var__main_text + " 1 小时");
 				}
-				else if((double.Parse(var__main_v0 == "" ? "0" : var__main_v0, cul)) < (95d))
+				else if((double.Parse(var__main_minutes == "" ? "0" : var__main_minutes, cul)) < (95d))
 				{
-					var__main_va = (var__main_va + " 1 小时 30 分钟");
+					var__main_text = (var__main_text + " 1 小时 30 分钟");
 				}
-				else if((double.Parse(var__main_v0 == "" ? "0" : var__main_v0, cul)) < (135d))
+				else if((double.Parse(var__main_minutes == "" ? "0" : var__main_minutes, cul)) < (135d))
 				{
-					var__main_va = (var__main_va + " 2 小时");
+					var__main_text = (var__main_text + " 2 小时");
 				}
-				else if((double.Parse(var__main_v0 == "" ? "0" : var__main_v0, cul)) < (160d))
+				else if((double.Parse(var__main_minutes == "" ? "0" : var__main_minutes, cul)) < (160d))
 				{
-					var__main_va = (var__main_va + " 2 小时 30 分钟");
+					var__main_text = (var__main_text + " 2 小时 30 分钟");
 				}
 				else
 				{
-					var__main_va = (var__main_va + " > 3 小时");
+					var__main_text = (var__main_text + " > 3 小时");
 				}
 
-				this.__main_labresult.Text = (var__main_va);
+				this.__main_labresult.Text = (var__main_text);
 				return "";
 			}
 			catch(Exception ex)
