@@ -541,9 +541,8 @@ namespace Dbasic
 			
 			try
 			{
-				// 6 is the integer value of DialogResult.Yes.
-				if(((int)MessageBox.Show("访问官网？","ShMetroLline",
-					MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1)).ToString(cul) == "6")
+				if(MessageBox.Show("访问官网？","ShMetroLline",
+					MessageBoxButtons.YesNo,MessageBoxIcon.Question,MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 				{
 					this.Other.Shell("iexplore.exe", "http://code.google.com/p/dornemex/wiki/ShMetroLine");
 				}
